@@ -414,6 +414,7 @@ public partial class Page : UserControl
             unlockTimer.Tick += new EventHandler(unlockTimer_Tick); unlockTimer.Interval = TimeSpan.FromMilliseconds(10);
 
             proxy.GetShotcutsAsync();
+            proxy.GetIndentsAsync();
             proxy.SetMathMLAsync(blankMathML);
             MMLTextBox.Text = blankMathML;
             Caret.Focus();
@@ -448,10 +449,19 @@ public partial class Page : UserControl
         #region Locking
         private bool LockPresentation(uint code)
         {
-            return !fmlDoc.Root.IsLoaded();
+            if (!fmlDoc.Root.IsLoaded())
+                return true;
+            if (lockBuffer != null)
+            {
+                lockBuffer.Add(code);
+                return true;
+            }
+            lockBuffer = new List<uint>();
+            return false;
         }
         private void UnLockPresentation()
         {
+            unlockTimer.Start();
         }
         private void unlockTimer_Tick(object sender, EventArgs e)
         {
@@ -764,7 +774,7 @@ public partial class Page : UserControl
                 string imageFormat = Path.GetExtension(saveDlg.SafeFileName).Substring(1);
                 if (imageFormat == "jpg")
                     imageFormat = "jpeg";
-                proxy.GetImageAsync(imageFormat, (int)ScaleInt.X * 100, 0);
+                proxy.GetImageAsync(imageFormat, (int)(ScaleInt.X * 100), 0);
             }
         }
         private void Toolbar_Cut(object sender, RoutedEventArgs e)

@@ -8,7 +8,7 @@ namespace DallaRio.Formulator.SLPlugin.Interaction
     /// same as for the other completion events.
     /// </summary>
     [ScriptableType()]
-    public class SLPGetImageCompletedEventArgs : SLPAsyncCompletedArgs
+    public class SLPGetImageCompletedEventArgs : SLPAsyncCompletedEventArgs
     {
         private byte[] results;
         public SLPGetImageCompletedEventArgs(byte[] results, Exception exception)

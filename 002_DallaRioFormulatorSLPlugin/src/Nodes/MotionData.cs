@@ -39,6 +39,20 @@ namespace DallaRio.Formulator.SLPlugin.Nodes
 		/// Lets word steps stop inside a text. Without it, a word step treats a text as one unit.
 		/// </summary>
 		public const int FLAG_ALLOWINTOTEXT = 0x0010;
+
+		/// <summary>
+		/// The motion kinds RootNode combines into the flag. Ctrl moves by the same bit as a word
+		/// step (MoveHomeEnd reads it through FLAG_WORD), and Left/Right steps may stop inside a text.
+		/// </summary>
+		public enum CARET_TYPE
+		{
+			CTYPE_NONE = 0,
+			CTYPE_LEFT = FLAG_LEFT,
+			CTYPE_SELECT = FLAG_SEL,
+			CTYPE_WORD = FLAG_WORD,
+			CTYPE_CTRL = FLAG_WORD,
+			CTYPE_LEFT_RIGHT = FLAG_ALLOWINTOTEXT
+		}
 		
 		/// <summary>
 		/// A word step stops at any of these characters.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DallaRio.Formulator.PluginUtils;
 
 namespace DallaRio.Formulator.SLPlugin.Nodes
 {
