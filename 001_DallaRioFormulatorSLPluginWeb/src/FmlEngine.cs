@@ -14,7 +14,7 @@ namespace DallaRio.Formulator.SLPlugin.Web
 {
 	[ToolboxItem(false)]
 	[WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-	[WebService(Namespace = "http://formulator.example/SLPlugin")]
+	[WebService(Namespace = "http://dallario.com/SLPlugin")]
 	public class FmlEngine : System.Web.Services.WebService
 	{
 		private void Log(string message, Exception e)
