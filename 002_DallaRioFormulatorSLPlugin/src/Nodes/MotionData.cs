@@ -300,6 +300,12 @@ namespace DallaRio.Formulator.SLPlugin.Nodes
         protected int IsHideSelection()
         {
             if (IsSel() || si.Begin.IsEmpty()) return -1;
+            // A selection shrunk back to nothing has nothing to collapse: the step moves the caret.
+            if (!si.IsSelection())
+            {
+                si.SetEmpty();
+                return -1;
+            }
 			
             sn = IsLeft() ? new SelectNode(si.Begin) : new SelectNode(si.End);
             si.SetEmpty();

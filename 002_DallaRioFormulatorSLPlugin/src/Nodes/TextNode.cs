@@ -153,9 +153,9 @@ namespace DallaRio.Formulator.SLPlugin.Nodes
 				// let position = 1
 				result = 1;
 
-				// Only prefixes of 1 to lenText-1 characters are measured; a point past the last
-				// of them leaves result at lenText, after the final character.
-				while(result < lenText) {
+				// Prefixes of 1 to lenText characters are measured; a point past the whole text
+				// leaves result at lenText, after the final character.
+				while(result <= lenText) {
 					// determines a string width from the first character to the result's one
 					size1 = MeasureSubstring(result);
 					if(point.X <= size1.Width) {
@@ -171,6 +171,8 @@ namespace DallaRio.Formulator.SLPlugin.Nodes
 						size2 = size1;
 					result++;
 				}
+				if(result > lenText)
+					result = lenText;
 			}
 			return result;
 		} // GetPosFromPoint

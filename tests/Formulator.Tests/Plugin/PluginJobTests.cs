@@ -114,7 +114,7 @@ namespace Formulator.Tests.Plugin
             Assert.Equal(new[]
             {
                 "27.2 20 33.6", "34.4 20 33.6", "41.6 20 33.6", "68 20 33.6", "65.6 39.2 14.4", "62 20 14.4", "54.8 20 14.4", "51.2 39.2 14.4",
-                "58.4 39.2 14.4", "62 20 14.4", "65.6 39.2 14.4", "20 20 33.6", "68 20 33.6", "48.8 20 33.6", "41.6 20 33.6", "20 20 33.6"
+                "58.4 39.2 14.4", "62 20 14.4", "58.4 39.2 14.4", "20 20 33.6", "68 20 33.6", "48.8 20 33.6", "41.6 20 33.6", "20 20 33.6"
             }, output.Split('\n').Where(l => l.StartsWith("caret ")).Select(l => l.Substring(6, l.IndexOf(" visible") - 6)));
             Assert.Equal(new[] { "rect 41.6 20 7.2 33.6 filled", "rect 20 20 21.6 33.6 filled" }, output.Split('\n').Where(l => l.EndsWith("filled")));
             Assert.Contains("button copy@std enabled visible", output.Split('\n'));

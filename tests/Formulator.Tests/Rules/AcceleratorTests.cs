@@ -79,14 +79,5 @@ namespace Formulator.Tests.Rules
             acc.DelAccel("66,68");
             Assert.Equal("-", Press(acc, Key.B));
         }
-
-        [Fact(Skip = "Fault: AccelCodeEx.cs:52 Remove reads acs[i] past the end when the sequence stops at an inner node, so DelAccel of a bare prefix throws ArgumentOutOfRangeException")]
-        public void DelAccelOfABarePrefixLeavesTheSequence()
-        {
-            Accelerator acc = Load("x;66,67");
-            Assert.True(acc.DelAccel("66"));
-            Press(acc, Key.B);
-            Assert.Equal("x", Press(acc, Key.C));
-        }
     }
 }

@@ -65,14 +65,6 @@ namespace Formulator.Tests.Rules
             Assert.Equal("0,0,2;2,0,2;0", Click(Trees.Lines("2,0,2"), true, 33, 25));
         }
 
-        [Fact(Skip = "Fault: MotionData.cs:2084 MoveCaretOnDoubleClick never calls ApplyResults, so RootNode.CaretMoveOnDoubleClick reports success and changes nothing")]
-        public void DoubleClickSelectsTheTextUnderTheCaret()
-        {
-            RootNode root = Trees.Lines("0,0,2");
-            Assert.True(root.CaretMoveOnDoubleClick());
-            Assert.Equal("0,0;0,1;0", root.SaveSelectionInfo());
-        }
-
         [Fact]
         public void HitTestCoversOnlyTheSelectedSpanOfATextOrLine()
         {

@@ -87,7 +87,7 @@ namespace Formulator.Tests.Rules
             Assert.Equal("0,0,1;0,0,2;0", Step(Trees.Plain("0,0,2"), true, true));
         }
 
-        [Fact(Skip = "Fault: MotionData.cs:302 IsHideSelection tests si.Begin.IsEmpty(), so a selection shrunk back to nothing still swallows the next plain step")]
+        [Fact]
         public void PlainStepAfterASelectionShrunkToNothingMoves()
         {
             RootNode root = Trees.Plain("0,0,1");
