@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Input;
 using DallaRio.Formulator.SLPlugin.Accels;
 using Xunit;
@@ -13,17 +12,14 @@ namespace Formulator.Tests.Rules
     public class AcceleratorTests
     {
         /// <summary>
-        /// The stand-in lets only the host set Keyboard.Modifiers and create KeyEventArgs, so they
-        /// are reached by reflection here. Returns the command, "wait" for a kept prefix, "-" for none.
+        /// Presses key with mods held. Returns the command, "wait" for a kept prefix, "-" for none.
         /// </summary>
         private static string Press(Accelerator acc, Key key, ModifierKeys mods = ModifierKeys.None, int platformKeyCode = 0)
         {
-            typeof(Keyboard).GetProperty("Modifiers").SetValue(null, mods, null);
-            KeyEventArgs e = (KeyEventArgs)Activator.CreateInstance(typeof(KeyEventArgs),
-                BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { key, platformKeyCode }, null);
+            Keyboard.Modifiers = mods;
             string command;
-            bool used = acc.Translate(e, out command);
-            typeof(Keyboard).GetProperty("Modifiers").SetValue(null, ModifierKeys.None, null);
+            bool used = acc.Translate(new KeyEventArgs(key, platformKeyCode), out command);
+            Keyboard.Modifiers = ModifierKeys.None;
             return used ? (command ?? "wait") : "-";
         }
 
