@@ -203,7 +203,8 @@ namespace Formulator.Tests.Plugin
             string output = Host("call SetMathMLAsync <math><mi>z</mi></math>\ncall GetMathMLAsync\ncall ExportImageAsync " + name + " 96 0\ncall ExportImageAsync x.tif 96 0\n"
                 + "call GetImageAsync png 96 0\ncall SetSymbolSizeAsync 1 20\nget RegularSymbolSize\nget LargeSymbolSize\nget SubscriptSize\nget SubSubscriptSize\n"
                 + "call SetToolbarButtonVisibile script@t false\nput ExpressionContentToolbarVisibile false\nget ExpressionContentToolbarVisibile\nput TabBarVisible false\nget TabBarVisible\n"
-                + "put MarginLeft 5\nget MarginLeft\nput ScaleInt 1.5,1.5\nget ScaleInt\nshow");
+                + "put ExpressionStandardToolbarVisibile false\nget ExpressionStandardToolbarVisibile\nput ExpressionPresentationToolbarVisibile false\nget ExpressionPresentationToolbarVisibile\n"
+                + "put MarginLeft 5\nput MarginTop 6\nput MarginRight 7\nput MarginBottom 8\nget MarginLeft\nget MarginTop\nget MarginRight\nget MarginBottom\nput ScaleInt 1.5,1.5\nget ScaleInt\nshow");
             bool written = File.Exists(exported);
             File.Delete(exported);
             Assert.True(written);
@@ -214,11 +215,13 @@ namespace Formulator.Tests.Plugin
             string uri = After(output, "call GetImageAsync png 96 0").Single().Split(new[] { "Result=" }, StringSplitOptions.None)[1];
             Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, Convert.FromBase64String(uri.Substring("data:image/png;base64,".Length)).Take(4));
             Assert.Equal("event SetSymbolSizeCompleted: Error=null Result=", After(output, "call SetSymbolSizeAsync 1 20").Single());
-            Assert.Equal(new[] { "= 20", "= 17", "= 9", "= 6", "= False", "= False", "= 5", "= 1.5,1.5" }, output.Split('\n').Where(l => l.StartsWith("= ") && l != "= ").ToArray());
+            Assert.Equal(new[] { "= 20", "= 17", "= 9", "= 6", "= False", "= False", "= False", "= False", "= 5", "= 6", "= 7", "= 8", "= 1.5,1.5" }, output.Split('\n').Where(l => l.StartsWith("= ") && l != "= ").ToArray());
             string[] shown = After(output, "show");
             Assert.Contains("text \"z\" 20 20 20", shown);
             Assert.Contains("button script@t enabled collapsed", shown);
             Assert.Contains("toolbar TlbrContent collapsed", shown);
+            Assert.Contains("toolbar TlbrStd collapsed", shown);
+            Assert.Contains("toolbar TlbrPresentation collapsed", shown);
             Assert.Contains("scale 1.5,1.5", shown);
         }
 
