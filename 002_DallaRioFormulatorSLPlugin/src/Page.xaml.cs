@@ -475,7 +475,7 @@ public partial class Page : UserControl
                     foreach (uint code in lockBuffer)
                         codes.Add(code);
                 }
-                lockBuffer = null;
+                lockBuffer = (codes != null) ? new List<uint>() : null;
                 if (codes != null)
                     proxy.QueueAsync(codes, fmlDoc.Root.SaveSelectionInfo());
             }
@@ -1361,6 +1361,7 @@ public partial class Page : UserControl
             fmlDoc.Root.LoadSelectionInfo(e.sel);
             undoCount = e.undoCount;
             UpdateAll();
+            UnLockPresentation();
         }
         private void FmlEngProxy_ExportImageCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
