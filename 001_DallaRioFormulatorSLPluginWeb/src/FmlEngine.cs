@@ -121,15 +121,22 @@ namespace DallaRio.Formulator.SLPlugin.Web
 			byte[] byteImgArray = (byte[])imgArray;
 			TypeConverter tc = TypeDescriptor.GetConverter(typeof(IntPtr));
 			IntPtr imgBits = Marshal.AllocHGlobal(byteImgArray.Length);
-			for (int i = 0; i < byteImgArray.Length; i++)
-				Marshal.WriteByte(imgBits, i, byteImgArray[i]);
-			Bitmap pBmp = new Bitmap(w, h, stride, (PixelFormat)format, imgBits);
-
-			// encode bitmap as JPEG
-			System.IO.MemoryStream ms = new System.IO.MemoryStream();
-			pBmp.Save(ms, ImageFormat.Jpeg);
-			Marshal.FreeHGlobal(imgBits);
-			img = ms.ToArray();
+			try
+			{
+				for (int i = 0; i < byteImgArray.Length; i++)
+					Marshal.WriteByte(imgBits, i, byteImgArray[i]);
+				using (Bitmap pBmp = new Bitmap(w, h, stride, (PixelFormat)format, imgBits))
+				{
+					// encode bitmap as JPEG
+					System.IO.MemoryStream ms = new System.IO.MemoryStream();
+					pBmp.Save(ms, ImageFormat.Jpeg);
+					img = ms.ToArray();
+				}
+			}
+			finally
+			{
+				Marshal.FreeHGlobal(imgBits);
+			}
 		}
 
 		[WebMethod(true, Description = "Returns math toolbar button subset description.")]
@@ -330,12 +337,21 @@ namespace DallaRio.Formulator.SLPlugin.Web
 		{
 			FmlEngineClass fmlObj = GetFmlObj();
 			object img;
-			string imgExt = Path.GetExtension(pathOnServer).Substring(1);
+			string imgExt = Path.GetExtension(pathOnServer).TrimStart('.');
 			if (imgExt == "jpg")
 				imgExt = "jpeg";
 			if (!IsImageExtension(imgExt))
 			{
 				Log("ExportImage failed: unsupported image format", null);
+				return;
+			}
+			// the image is written only inside the export folder that Web.config names
+			string exportFolder = Path.GetFullPath(Server.MapPath(WebConfigurationManager.AppSettings["FmlEngineExportFolder"]));
+			exportFolder = exportFolder.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+			string imgPath = Path.GetFullPath(Path.Combine(exportFolder, pathOnServer));
+			if (!imgPath.StartsWith(exportFolder, StringComparison.Ordinal))
+			{
+				Log("ExportImage failed: path outside the export folder", null);
 				return;
 			}
 			double l, t, r, b;
@@ -348,7 +364,7 @@ namespace DallaRio.Formulator.SLPlugin.Web
 			byte[] byteImgArray = (byte[])img;
 
 			//saving image on the server
-			using (System.IO.FileStream fs = new System.IO.FileStream(Server.MapPath(pathOnServer), System.IO.FileMode.Create))
+			using (System.IO.FileStream fs = new System.IO.FileStream(imgPath, System.IO.FileMode.Create))
 			{
 				// writing file using stream
 				fs.Write(byteImgArray, 0, byteImgArray.Length);

@@ -73,7 +73,7 @@ public partial class Page : UserControl
         [ScriptableMember()]
         public void ExportImageAsync(string pathOnServer, int dpi, double indents)
         {
-            string imageFormat = Path.GetExtension(pathOnServer).Substring(1);
+            string imageFormat = Path.GetExtension(pathOnServer).TrimStart('.');
             switch (imageFormat)
             {
                 case "bmp":

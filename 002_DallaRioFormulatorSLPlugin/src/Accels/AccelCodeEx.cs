@@ -47,6 +47,12 @@ namespace DallaRio.Formulator.SLPlugin.Accels
         {
             if (acMap == null)
                 return 0;
+            // The sequence ends at an inner node: only its id goes, the longer sequences stay.
+            if (i == acs.Count)
+            {
+                id = null;
+                return acMap.Count;
+            }
 
             AccelCodeEx subMap = null;
             if (acMap.TryGetValue(acs[i], out subMap))
@@ -91,6 +97,8 @@ namespace DallaRio.Formulator.SLPlugin.Accels
                 map = subMap;
             }
 
+            if (!map.VerifyAccel())
+                return HK_AccelCode_Cancel;
             if (map.id == null)
             {
                 return HK_AccelCode_Wait;

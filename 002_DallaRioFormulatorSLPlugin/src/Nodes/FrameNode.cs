@@ -46,6 +46,8 @@ namespace DallaRio.Formulator.SLPlugin.Nodes
         }
         mid = d2 + d1 >> 1;
       } while (mid != d2 && mid != d1);
+      // The search can stop on a mid it has not read yet, so the node is taken at mid.
+      visNode = GetChild(mid);
       if (visNode == null)
         throw new Exception("visNode = null");
       Node n = visNode;

@@ -1860,7 +1860,7 @@ namespace DallaRio.Formulator.SLPlugin.Nodes
 
                 if (isLeft)
                 {
-                    if (sn.Pos > 0 && sn.Pos < ((LineNode)sn.Node).ChildCount)
+                    if (sn.Pos >= 0 && sn.Pos < ((LineNode)sn.Node).ChildCount)
                     {
                         curNode = ((LineNode)sn.Node).GetChild(sn.Pos);
                         if (curNode != null && curNode.GetType().Name == Node.TypeFormula)
@@ -2097,6 +2097,7 @@ namespace DallaRio.Formulator.SLPlugin.Nodes
             si.Begin = new SelectNode(sn);
             si.End = new SelectNode(sn);
             si.End.IncPosition();
+            ApplyResults();
             return 0;
         }
 
@@ -2254,8 +2255,9 @@ namespace DallaRio.Formulator.SLPlugin.Nodes
                 }
                 si.End.Node = node;
                 si.End.Pos = ((ParentNode)node).ChildCount;
-                if (SelectionLine(rc, tl3, data, func)) { myRefSI.CopyTo(si); return true; }
-                while ((node = node.NextNode) != null)
+                // When End's line is the first visible one, only the last-line step below runs.
+                if (nodeEnd != node && SelectionLine(rc, tl3, data, func)) { myRefSI.CopyTo(si); return true; }
+                while (nodeEnd != node && (node = node.NextNode) != null)
                 {
                     // Middle lines are covered whole. The walk stops at End's line or below the
                     // visible area.

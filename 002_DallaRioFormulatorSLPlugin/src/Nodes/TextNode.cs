@@ -218,6 +218,8 @@ namespace DallaRio.Formulator.SLPlugin.Nodes
 				// Origin offsets the text inside the node's own box.
 				textBlock.Margin = new Thickness(drawingPoint.X + Origin.X, drawingPoint.Y + Origin.Y, 0, 0);
 				textBlock.FontStyle = this.fontStyle;
+				textBlock.FontWeight = this.fontWeight;
+				textBlock.Foreground = new SolidColorBrush(this.textColor);
 
                 canvas.Children.Add(textBlock);
 			}

@@ -59,6 +59,23 @@ namespace Formulator.Tests.Rules
         }
 
         [Fact]
+        public void ShiftClickBackPastTheMiddleOfALeadingFormulaLeavesItOut()
+        {
+            RootNode root = Trees.At(Trees.Load(Trees.E("line", 20, 20, 50, 60,
+                Trees.E("formula", 0, 0, 24, 40, Trees.E("frame", 0, 0, 24, 16, Trees.E("line", 3, 2, 21, 14, Trees.T("xy", 0)))),
+                Trees.T("b", 24, 14))).Root, "0,2");
+            Assert.Equal("0,1;0,2;0", Click(root, true, 36, 28));
+        }
+
+        [Fact]
+        public void DoubleClickSelectsTheTextUnderTheCaret()
+        {
+            RootNode root = Trees.Plain("0,0,2");
+            Assert.True(root.CaretMoveOnDoubleClick());
+            Assert.Equal("0,0;0,1;0", root.SaveSelectionInfo());
+        }
+
+        [Fact]
         public void ShiftClickOnAnotherLineSelectsEitherWay()
         {
             Assert.Equal("0,0,2;2,0,2;1", Click(Trees.Lines("0,0,2"), true, 33, 50));
@@ -87,6 +104,10 @@ namespace Formulator.Tests.Rules
             Assert.True(root.PtInSelection(Client, new Point(23, 50)));
             Assert.False(root.PtInSelection(Client, new Point(30, 50)));
             Assert.True(Trees.Lines("1,0,2;3,0;1").PtInSelection(Client, new Point(30, 62)));
+            Rect belowBegin = new Rect(0, 45, 1000, 1000);
+            Assert.True(root.PtInSelection(belowBegin, new Point(23, 50)));
+            Assert.False(root.PtInSelection(belowBegin, new Point(30, 50)));
+            Assert.False(root.PtInSelection(belowBegin, new Point(30, 62)));
         }
     }
 }

@@ -69,11 +69,15 @@ namespace Formulator.Tests.Rules
             LineNode line = Line(Trees.T("aa", 0), Trees.T("bb", 12), Trees.T("cc", 24), Trees.T("dd", 36), Trees.T("ee", 48));
             Assert.Equal(1, line.GetVisibleEdge(new Rect(15, 0, 10, 10), new Point(0, 0), out first, out last));
             Assert.Equal(new[] { line.GetChild(1), line.GetChild(2) }, new[] { first, last });
+            Assert.Equal(0, line.GetVisibleEdge(new Rect(0, 0, 5, 10), new Point(0, 0), out first, out last));
+            Assert.Equal(new[] { line.GetChild(0), line.GetChild(0) }, new[] { first, last });
             Assert.Equal(-1, new LineNode().GetVisibleEdge(Client, new Point(0, 0), out first, out last));
             Assert.Null(first);
             RootNode root = Trees.Lines();
             Assert.Equal(1, root.GetVisibleEdge(new Rect(0, 35, 100, 5), new Point(0, 0), out first, out last));
             Assert.Equal(new[] { root.GetChild(1), root.GetChild(1) }, new[] { first, last });
+            Assert.Equal(0, root.GetVisibleEdge(new Rect(0, 0, 100, 25), new Point(0, 0), out first, out last));
+            Assert.Equal(new[] { root.GetChild(0), root.GetChild(0) }, new[] { first, last });
         }
 
         [Fact]

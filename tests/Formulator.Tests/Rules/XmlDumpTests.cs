@@ -91,6 +91,14 @@ namespace Formulator.Tests.Rules
         }
 
         [Fact]
+        public void BoldTextIsDrawnBold()
+        {
+            Canvas canvas = new Canvas();
+            Load(Frame("<text c='0' v='ab' x='0' y='0' fsz='10' fn='Arial' fb='1' fi='0' l='0' t='0' r='12' b='12' fl='0'/>")).Root.Draw(canvas, new Point(0, 0));
+            Assert.Equal(FontWeights.Bold, ((TextBlock)canvas.Children[0]).FontWeight);
+        }
+
+        [Fact]
         public void UnknownTagsAndAFigureOutsideFormulaOrTextThrow()
         {
             Assert.Equal("Unknown tag: box", Assert.Throws<Exception>(() => Load(Frame("<box/>"))).Message);

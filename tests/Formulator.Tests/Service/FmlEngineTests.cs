@@ -224,13 +224,14 @@ namespace Formulator.Tests.Service
         }
 
         [Fact]
-        public void ExportImage_WritesImageFileOnServer()
+        public void ExportImage_WritesImageFileOnServerInsideTheExportFolder()
         {
             string name = "export-" + Guid.NewGuid() + ".png";
-            string path = Path.Combine(service.RepoRoot, "001_DallaRioFormulatorSLPluginWeb", name);
+            string web = Path.Combine(service.RepoRoot, "001_DallaRioFormulatorSLPluginWeb");
             Call("ExportImage", P("pathOnServer", name), P("dpi", 192), P("indents", 5));
-            byte[] bytes = File.ReadAllBytes(path);
-            File.Delete(path);
+            Assert.False(File.Exists(Path.Combine(web, name)));
+            byte[] bytes = File.ReadAllBytes(Path.Combine(web, "export", name));
+            File.Delete(Path.Combine(web, "export", name));
             Assert.True(IsPng(bytes));
         }
 
@@ -244,7 +245,7 @@ namespace Formulator.Tests.Service
             int before = File.Exists(log) ? File.ReadAllLines(log).Length : 0;
             string name = "export-" + Guid.NewGuid() + ".txt";
             Call("ExportImage", P("pathOnServer", name), P("dpi", 96), P("indents", 5));
-            Assert.False(File.Exists(Path.Combine(web, name)));
+            Assert.False(File.Exists(Path.Combine(web, "export", name)));
             Assert.Contains("ExportImage failed: unsupported image format", string.Join("\n", File.ReadAllLines(log).Skip(before)));
         }
 
