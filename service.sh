@@ -1,10 +1,10 @@
 #!/bin/bash
 # Starts or stops the web service: nginx with fastcgi-mono-server4 serving the web root
-# 001_DallaRioFormulatorSLPluginWeb on 127.0.0.1, port $FMLENGINE_PORT (default 8080).
+# DallaRioFormulatorSLPluginWeb on 127.0.0.1, port $FMLENGINE_PORT (default 8080).
 # Usage: bash service.sh start|stop. It does not build: run dotnet build first.
 set -e
 PORT=${FMLENGINE_PORT:-8080}
-WEBROOT=$(cd "$(dirname "$0")" && pwd)/001_DallaRioFormulatorSLPluginWeb
+WEBROOT=$(cd "$(dirname "$0")" && pwd)/DallaRioFormulatorSLPluginWeb
 RUN=/tmp/fmlengine-$PORT
 URL=http://127.0.0.1:$PORT/FmlEngine.asmx
 

@@ -199,7 +199,7 @@ namespace Formulator.Tests.Plugin
         public void PageScript_CallsCompleteWithTheirEventsAndPropertiesApply()
         {
             string name = "script-" + Guid.NewGuid() + ".png";
-            string exported = Path.Combine(service.RepoRoot, "001_DallaRioFormulatorSLPluginWeb", "export", name);
+            string exported = Path.Combine(service.RepoRoot, "DallaRioFormulatorSLPluginWeb", "export", name);
             string output = Host("call SetMathMLAsync <math><mi>z</mi></math>\ncall GetMathMLAsync\ncall ExportImageAsync " + name + " 96 0\ncall ExportImageAsync x.tif 96 0\n"
                 + "call GetImageAsync png 96 0\ncall SetSymbolSizeAsync 1 20\nget RegularSymbolSize\nget LargeSymbolSize\nget SubscriptSize\nget SubSubscriptSize\n"
                 + "call SetToolbarButtonVisibile script@t false\nput ExpressionContentToolbarVisibile false\nget ExpressionContentToolbarVisibile\nput TabBarVisible false\nget TabBarVisible\n"

@@ -227,7 +227,7 @@ namespace Formulator.Tests.Service
         public void ExportImage_WritesImageFileOnServerInsideTheExportFolder()
         {
             string name = "export-" + Guid.NewGuid() + ".png";
-            string web = Path.Combine(service.RepoRoot, "001_DallaRioFormulatorSLPluginWeb");
+            string web = Path.Combine(service.RepoRoot, "DallaRioFormulatorSLPluginWeb");
             Call("ExportImage", P("pathOnServer", name), P("dpi", 192), P("indents", 5));
             Assert.False(File.Exists(Path.Combine(web, name)));
             byte[] bytes = File.ReadAllBytes(Path.Combine(web, "export", name));
@@ -238,7 +238,7 @@ namespace Formulator.Tests.Service
         [Fact]
         public void ExportImage_UnsupportedExtensionLogsFailureAndWritesNoFile()
         {
-            string web = Path.Combine(service.RepoRoot, "001_DallaRioFormulatorSLPluginWeb");
+            string web = Path.Combine(service.RepoRoot, "DallaRioFormulatorSLPluginWeb");
             string setting = XDocument.Load(Path.Combine(web, "Web.config")).Descendants("add")
                 .Single(e => (string)e.Attribute("key") == "FmlEngineLogFile").Attribute("value").Value;
             string log = Path.Combine(web, setting.TrimStart('~', '/'));
