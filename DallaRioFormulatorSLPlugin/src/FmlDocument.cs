@@ -279,7 +279,7 @@ namespace DallaRio.Formulator.SLPlugin
             string colorStr = color.ToString("X6");
             return new Color()
             {
-                A = (byte)255,
+                A = 255,
                 R = Convert.ToByte(colorStr.Substring(0, 2), 16),
                 G = Convert.ToByte(colorStr.Substring(2, 2), 16),
                 B = Convert.ToByte(colorStr.Substring(4, 2), 16)

@@ -1244,7 +1244,7 @@ public partial class Page : UserControl
                                 {
                                     Button button = (Button)el;
                             
-                                    if (((Object)button.Tag).ToString().Equals((string)activeTlbrButton.Tag))
+                                    if (button.Tag.ToString().Equals((string)activeTlbrButton.Tag))
                                         break;
                                     else if (button.Visibility == System.Windows.Visibility.Visible)
                                         pos++;

@@ -151,9 +151,9 @@ namespace DallaRio.Formulator.SLPlugin.Accels
             // untouched.
             if (nCode == 0x10 || nCode == 0x11 || nCode == 0x12)
                 return false;
-            bool fShift = (((int)(Keyboard.Modifiers) & (int)(ModifierKeys.Shift)) == (int)ModifierKeys.Shift);
-            bool fCtrl = (((int)(Keyboard.Modifiers) & (int)(ModifierKeys.Control)) == (int)ModifierKeys.Control);
-            bool fAlt = (((int)(Keyboard.Modifiers) & (int)(ModifierKeys.Alt)) == (int)ModifierKeys.Alt);
+            bool fShift = (Keyboard.Modifiers & ModifierKeys.Shift) == ModifierKeys.Shift;
+            bool fCtrl = (Keyboard.Modifiers & ModifierKeys.Control) == ModifierKeys.Control;
+            bool fAlt = (Keyboard.Modifiers & ModifierKeys.Alt) == ModifierKeys.Alt;
             // Keys with no entry in vkey2code are looked up by platform key code, in the table
             // chosen by the Shift state.
             if (nCode == 0)

@@ -50,13 +50,13 @@ namespace DallaRio.Formulator.SLPlugin.Graphics
                             ((PathBSplineSegment)segment).Point2.Y + tl.Y);
                         bezierSegment.Point3 = new Point(((PathBSplineSegment)segment).Point3.X + tl.X,
                             ((PathBSplineSegment)segment).Point3.Y + tl.Y);
-                        figure.Segments.Add((System.Windows.Media.PathSegment)bezierSegment);
+                        figure.Segments.Add(bezierSegment);
                         break;
                     case "PathLineSegment":
                         LineSegment lineSegment = new LineSegment();
                         lineSegment.Point = new Point(((PathLineSegment)segment).Point.X + tl.X,
                             ((PathLineSegment)segment).Point.Y + tl.Y);
-                        figure.Segments.Add((System.Windows.Media.PathSegment)lineSegment);
+                        figure.Segments.Add(lineSegment);
                         break;
                 }
             }

@@ -49,7 +49,7 @@ namespace DallaRio.Formulator.SLPlugin.Graphics
             // With radii of 0, the corners are square.
             rect.RadiusX = this.radiusX;
             rect.RadiusY = this.radiusY;
-            canvas.Children.Add((UIElement)rect);
+            canvas.Children.Add(rect);
         }
 
         public double RadiusX

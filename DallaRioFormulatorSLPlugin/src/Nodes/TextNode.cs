@@ -247,7 +247,7 @@ namespace DallaRio.Formulator.SLPlugin.Nodes
 				&& this.ParentNode != null && this.ParentNode.GetType().Name == TypeLine) {
 				// Height comes from the parent line's tallest non-stretchy item, not from this
 				// text.
-				height = ((LineNode)(object)this.ParentNode).GetMaxCYNotStretchy();
+				height = ((LineNode)this.ParentNode).GetMaxCYNotStretchy();
 				return false;
 			}
 			return true;
