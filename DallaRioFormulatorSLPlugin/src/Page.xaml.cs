@@ -1122,8 +1122,8 @@ public partial class Page : UserControl
                 ScriptObject win = (ScriptObject)HtmlPage.Window.GetProperty("clipboardData");
                 if (win != null)
                 {
-                    object result = win.Invoke("clearData", new object[] { });
-                    result = win.Invoke("setData", new object[] { "Text", e.Result });
+                    win.Invoke("clearData", new object[] { });
+                    win.Invoke("setData", new object[] { "Text", e.Result });
                 }
             }
             fmlDoc.LoadXMLDump(e.strDump);
@@ -1142,8 +1142,8 @@ public partial class Page : UserControl
                 ScriptObject win = (ScriptObject)HtmlPage.Window.GetProperty("clipboardData");
                 if (win != null)
                 {
-                    object result = win.Invoke("clearData", new object[] { });
-                    result = win.Invoke("setData", new object[] { "Text", e.Result });
+                    win.Invoke("clearData", new object[] { });
+                    win.Invoke("setData", new object[] { "Text", e.Result });
                 }
             }
         }
@@ -1184,7 +1184,6 @@ public partial class Page : UserControl
                           where ((string)el.Attribute("id")).Equals((string)activeTlbrButton.Tag)
                           select el;
             string subImg = (string)buttons.First().Element("subset").Element("img");
-            int num = (int)buttons.First().Element("num");
 
             foreach(string el in e.ids)
                 {
@@ -1339,7 +1338,6 @@ public partial class Page : UserControl
                 curState &= (~StateFlag.GetImage);
                 if (GetImageCompleted != null)
                 {
-                    var imgDataSourceTag = HtmlPage.Document.GetElementById("mmlImage");
                     string imgSrc = "data:image/"+e.format+";base64,"; 
                     string d = Convert.ToBase64String(e.Result);
                     

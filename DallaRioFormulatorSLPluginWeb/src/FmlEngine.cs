@@ -119,7 +119,6 @@ namespace DallaRio.Formulator.SLPlugin.Web
 			ids = (string[])obj2;
 
 			byte[] byteImgArray = (byte[])imgArray;
-			TypeConverter tc = TypeDescriptor.GetConverter(typeof(IntPtr));
 			IntPtr imgBits = Marshal.AllocHGlobal(byteImgArray.Length);
 			try
 			{

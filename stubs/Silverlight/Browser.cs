@@ -24,16 +24,9 @@ namespace System.Windows.Browser
             return null;
         }
     }
-    public sealed class HtmlElement : ScriptObject
-    {
-    }
     public sealed class HtmlDocument : ScriptObject
     {
         public Uri DocumentUri { get { return HtmlPage.PageUri; } }
-        public HtmlElement GetElementById(string id)
-        {
-            return null;
-        }
     }
     public sealed class HtmlWindow : ScriptObject
     {
