@@ -104,9 +104,9 @@ namespace DallaRio.Formulator.SLPlugin.Web
 		[WebMethod(true, Description = "Returns math toolbar buttons description.")]
 		public void GetSubSetDesc(int toolbarId, out string title, out string[] names, out string[] ids, out byte[] img)
 		{
-			object obj1;
-			object obj2;
-			GetFmlObj().GetSubSetDesc((uint)toolbarId, out title, out obj1, out obj2);
+			object namesObj;
+			object idsObj;
+			GetFmlObj().GetSubSetDesc((uint)toolbarId, out title, out namesObj, out idsObj);
 
 			object imgArray;
 			int w;
@@ -115,8 +115,8 @@ namespace DallaRio.Formulator.SLPlugin.Web
 			uint format;
 			GetFmlObj().GetSubSetImage((uint)toolbarId, 0, out w, out h, out stride, out format, out imgArray);
 
-			names = (string[])obj1;
-			ids = (string[])obj2;
+			names = (string[])namesObj;
+			ids = (string[])idsObj;
 
 			byte[] byteImgArray = (byte[])imgArray;
 			IntPtr imgBits = Marshal.AllocHGlobal(byteImgArray.Length);
@@ -141,12 +141,12 @@ namespace DallaRio.Formulator.SLPlugin.Web
 		[WebMethod(true, Description = "Returns math toolbar button subset description.")]
 		public void GetSubSetItemDesc(int toolbarId, int buttonId, out int rows, out int cols, out string[] tips, out string[] ids)
 		{
-			object obj1;
-			object obj2;
-			GetFmlObj().GetSubSetItemDesc((uint)toolbarId, (uint)buttonId, out rows, out cols, out obj2, out obj1);
+			object idsObj;
+			object tipsObj;
+			GetFmlObj().GetSubSetItemDesc((uint)toolbarId, (uint)buttonId, out rows, out cols, out tipsObj, out idsObj);
 
-			tips = (string[])obj2;
-			ids = (string[])obj1;
+			tips = (string[])tipsObj;
+			ids = (string[])idsObj;
 		}
 
 		[WebMethod(true, Description = "Emulates toolbar button click.")]

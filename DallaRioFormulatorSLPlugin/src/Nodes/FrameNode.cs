@@ -31,15 +31,15 @@ namespace DallaRio.Formulator.SLPlugin.Nodes
       do
       {
         visNode = GetChild(mid);
-        double dx1 = tl.Y + visNode.Top;
-        double dx2 = dx1+ visNode.Height;
-        double ax1 = rc.Top;
+        double dy1 = tl.Y + visNode.Top;
+        double dy2 = dy1+ visNode.Height;
+        double ay1 = rc.Top;
         double ay2 = rc.Bottom;
-        if (dx2 < ax1) // ç∂
+        if (dy2 < ay1) // ç∂
           d1 = mid;
         else
         {
-          if (dx1 > ay2) // âE
+          if (dy1 > ay2) // âE
             d2 = mid;
           else
             break;

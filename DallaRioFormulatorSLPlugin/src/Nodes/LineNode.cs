@@ -71,19 +71,19 @@ namespace DallaRio.Formulator.SLPlugin.Nodes
             int d1 = 0;
             int d2 = ChildCount;
             int mid = (d2 + d1) >> 1;
-            double dx1, dx2, ax1, ay2;
+            double dx1, dx2, ax1, ax2;
             do
             {
                 visNode1 = GetChild(mid);
                 dx1 = tl.X + visNode1.Left;
                 dx2 = dx1 + visNode1.Width;
                 ax1 = rc.Left;
-                ay2 = rc.Right;
+                ax2 = rc.Right;
                 if (dx2 < ax1)		// ç∂
                     d1 = mid;
                 else
                 {
-                    if (dx1 > ay2)	// âE
+                    if (dx1 > ax2)	// âE
                         d2 = mid;
                     else
                         break;
@@ -115,7 +115,7 @@ namespace DallaRio.Formulator.SLPlugin.Nodes
                 n = n.NextNode;
                 if (n == null)
                     break;
-            } while ((tl.X + n.Left) < ay2);
+            } while ((tl.X + n.Left) < ax2);
             return mid;
         }
 

@@ -1903,16 +1903,16 @@ namespace DallaRio.Formulator.SLPlugin.Nodes
         {
             if (ulfi1.LineNode.ParentNode != ulfi2.LineNode.ParentNode)
                 throw new Exception("ulfi1.LineNode.ParentNode != ulfi2.LineNode.ParentNode");
-            int dummy0 = -1;
+            int framePos = -1;
 
-            if (sn1.Node.GetFrameNode(out dummy0) != ulfi1.LineNode.ParentNode)
+            if (sn1.Node.GetFrameNode(out framePos) != ulfi1.LineNode.ParentNode)
             {
                 sn1.Node = ulfi1.LineNode;
                 // Example: the click is inside the child at index 4 of the shared line. Moving
                 // left puts the clicked end at 4, moving right at 5.
                 sn1.Pos = isLeft ? ulfi1.Pos : ulfi1.Pos + 1;
             }
-            if (sn2.Node.GetFrameNode(out dummy0) != ulfi2.LineNode.ParentNode)
+            if (sn2.Node.GetFrameNode(out framePos) != ulfi2.LineNode.ParentNode)
             {
                 sn2.Node = ulfi2.LineNode;
                 // The anchor is widened the opposite way to the clicked end: after its child when
